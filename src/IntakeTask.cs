@@ -5,7 +5,6 @@ using System.Net.Mail;
 using System.Net.Mime;
 using System.Text;
 using System.Runtime.Serialization;
-using SBData;
 
 
 namespace RaltaZo.Shared

@@ -7,7 +7,6 @@ using System.Net.Mime;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Runtime.Serialization;
-using SBData;
 
 
 namespace RaltaZo.Shared

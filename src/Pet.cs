@@ -2,7 +2,6 @@ using System.ServiceModel;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.Runtime.Serialization;
-using SBData;
 
 
 namespace RaltaZo.Shared
