@@ -204,7 +204,7 @@ namespace RaltaZo.Shared
             get { return this.sex; }
             set
             {
-                if (!this.sex.Equals(value))
+                if (this.sex != value)
                 {
                     switch (value)
                     {
