@@ -1371,6 +1371,7 @@ namespace RaltaZo.Shared
             newIntake.EntryDataComplete = this.entryDataComplete;
             newIntake.ExitDataComplete = this.exitDataComplete;
             newIntake.IsContinuation = this.isContinuation;
+            newIntake.IsHighRisk = this.isHighRisk;
             newIntake.IntakeID = this.intakeID;
 
             foreach(ChildIntake child in childIntakes) {
@@ -1383,22 +1384,30 @@ namespace RaltaZo.Shared
                 newChild.AHCCCS = child.AHCCCS;
                 newChild.Bed = child.Bed;
                 newChild.CashAssistance = child.CashAssistance;
+                newChild.ChronicHealthCondition = child.ChronicHealthCondition;
                 newChild.ChildIntakeID = child.ChildIntakeID;
                 newChild.CreatedBy = child.CreatedBy;
                 newChild.CreatedDate = child.CreatedDate;
                 newChild.DeletedBy = child.DeletedBy;
                 newChild.DeletedDate = child.DeletedDate;
+                newChild.DevDisability = child.DevDisability;
                 newChild.EntryDate = child.EntryDate;
                 newChild.ExitDate = child.ExitDate;
                 newChild.FoodStamps = child.FoodStamps;
+                newChild.HealthImproved = child.HealthImproved;
+                newChild.HealthPlanGoal = child.HealthPlanGoal;
+                newChild.HIVAIDS = child.HIVAIDS;
                 newChild.IntakeID = child.IntakeID;
                 newChild.KidsCare = child.KidsCare;
                 newChild.LowIncomeHousing = child.LowIncomeHousing;
+                newChild.MentalIllness = child.MentalIllness;
                 newChild.ModifiedBy = child.ModifiedBy;
                 newChild.ModifiedDate = child.ModifiedDate;
+                newChild.PhysDisability = child.PhysDisability;
                 newChild.Room = child.Room;
                 newChild.SSDI = child.SSDI;
                 newChild.SSI = child.SSI;
+                newChild.SubstanceAbuseID = child.SubstanceAbuseID;
                 newChild.TANF = child.TANF;
                 newChild.TanfEligible = child.TanfEligible;
                 newChild.WIC = child.WIC;
@@ -1424,9 +1433,12 @@ namespace RaltaZo.Shared
             foreach (IntakePhase ips in intakePhases) {
                 IntakePhase p = new IntakePhase();
                 p.PhaseID = ips.PhaseID;
+                p.IntakeID = ips.IntakeID;
                 p.PhaseName = ips.PhaseName;
                 p.ProjectedEnd = ips.ProjectedEnd;
                 p.ProjectedLength = ips.ProjectedLength;
+                p.BeginDate = ips.BeginDate;
+                p.CompletedDate = ips.CompletedDate;
                 p.IsNew = false;
                 p.IsChanged = false;
                 newIntake.IntakePhases.Add(p);
@@ -1439,9 +1451,25 @@ namespace RaltaZo.Shared
                 t.DueDate = ts.DueDate;
                 t.Task = ts.Task;
                 t.TaskID = ts.TaskID;
+                t.IntakeID = ts.IntakeID;
                 t.IsNew = false;
                 t.IsChanged = false;
                 newIntake.IntakeTasks.Add(t);
+            }
+
+            foreach(Pet pt in pets) {
+                Pet newPet = new Pet();
+                newPet.PetID = pt.PetID;
+                newPet.PetTypeID = pt.PetTypeID;
+                newPet.PetType = pt.PetType;
+                newPet.Name = pt.Name;
+                newPet.Breed = pt.Breed;
+                newPet.IsVaccinated = pt.IsVaccinated;
+                newPet.IsAbused = pt.IsAbused;
+                newPet.RetainedOnExit = pt.RetainedOnExit;
+                newPet.IsNew = false;
+                newPet.IsChanged = false;
+                newIntake.Pets.Add(newPet);
             }
 
             foreach (Questionnaire q in questionnaires) {
@@ -1461,6 +1489,7 @@ namespace RaltaZo.Shared
             newIntake.OriginIntakeID = this.originIntakeID;
             newIntake.OriginShelter = this.originShelter;
             newIntake.OriginEntryDate = this.originEntryDate;
+            newIntake.InterventionID = this.interventionID;
             newIntake.ParticipantID = this.participantID;
             newIntake.ShelterID = this.shelterID;
             newIntake.IntakeTypeID = this.intakeTypeID;
@@ -1485,6 +1514,7 @@ namespace RaltaZo.Shared
             newIntake.EmploymentExitID = this.employmentExitID;
             newIntake.PriorResidenceID = this.priorResidenceID;
             newIntake.PriorIntakeID = this.priorIntakeID;
+            newIntake.ReferralSourceID = this.referralSourceID;
 
             newIntake.EntryDate = this.entryDate;
             newIntake.ExitDate = this.exitDate;
@@ -1500,6 +1530,8 @@ namespace RaltaZo.Shared
 
             newIntake.EmergencyMedClient = this.emergencyMedClient;
             newIntake.EmergencyMedBatterer = this.emergencyMedBatterer;
+            newIntake.StillInRelationship = this.stillInRelationship;
+            newIntake.IsAbuserVeteran = this.isAbuserVeteran;
             newIntake.CourtCase = this.courtCase;
             newIntake.ProtectionOrder = this.protectionOrder;
             newIntake.LastAbuseDate = this.lastAbuseDate;
@@ -1561,6 +1593,19 @@ namespace RaltaZo.Shared
             newIntake.MiscarriageDuringDV = this.miscarriageDuringDV;
             newIntake.Allergies = this.allergies;
             newIntake.ChronicHealthCondition = this.chronicHealthCondition;
+            newIntake.Deaf = this.deaf;
+            newIntake.IncomeIncreased = this.incomeIncreased;
+            newIntake.EducationGoals = this.educationGoals;
+            newIntake.EducationImproved = this.educationImproved;
+            newIntake.HealthPlanGoals = this.healthPlanGoals;
+            newIntake.HealthImproved = this.healthImproved;
+            newIntake.HasSafetyPlan = this.hasSafetyPlan;
+            newIntake.AccessResources = this.accessResources;
+            newIntake.ServicesHelped = this.servicesHelped;
+            newIntake.EmployedAfterExit = this.employedAfterExit;
+            newIntake.SafeHousing = this.safeHousing;
+            newIntake.ThreeMonthContact = this.threeMonthContact;
+            newIntake.ThreeMonthSafelyHoused = this.threeMonthSafelyHoused;
             newIntake.AbusePhysical = this.abusePhysical;
             newIntake.AbuseSexual = this.abuseSexual;
             newIntake.AbuseVerbalPsychological = this.abuseVerbalPsychological;
