@@ -37,7 +37,6 @@ namespace RaltaZo.Shared
                 sessionHours = session.SessionHours;
                 numberStaff = session.NumberStaff;
                 staffID = session.StaffID;
-                return;
             }
 
             if (retainClientData)
