@@ -155,8 +155,8 @@ namespace RaltaZo.Shared {
 				sb.Append("Select the client to whom the referral was made." + Environment.NewLine);
 			if (intakeID <= -1 && clientTypeID != Enums.ClientType.Community)
 				sb.Append("Select the client's intake during which the referral was made." + Environment.NewLine);
-			if (intakeID != 0) {
-				if (!(referralDate >= entryDate && referralDate <= exitDate))
+			if (intakeID > 0) {
+				if (!(referralDate >= entryDate && referralDate <= (exitDate ?? referralDate)))
 					sb.Append("Referral date is not within intake period.");
 			}
 			return new MethodResult(sb.Length == 0, sb.ToString());
