@@ -123,6 +123,7 @@ namespace RaltaZo.Shared {
 			clone.IsSubject = isSubject;
 			clone.IsRequirement = isRequirement;
 			clone.IsCurrent = isCurrent;
+			clone.StaffIDs = new List<int>(staffIDs);
 			clone.CreatedBy = createdBy;
 			clone.CreatedDate = createdDate;
 			clone.ModifiedBy = modifiedBy;
