@@ -131,7 +131,7 @@ namespace RaltaZo.Shared
         public MethodResult ValidRecord()
         {
             string msg = "";
-            if (grantorServiceName.Trim().Length == 0) { msg = "Grantor must be specified."; }
+            if (grantorServiceName.Trim().Length == 0) { msg = "Grantor service must be specified."; }
             return new MethodResult(msg.Length == 0, msg);
         }
 
