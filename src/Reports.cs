@@ -1,9 +1,7 @@
+// Stand-in: the report numbers that IDataManager.GetReportData takes belong to the reporting
+// program, which is not part of this library; no line here names one, so the enum has none.
 namespace RaltaZo.Reporting.ReportsCommon
 {
-    /// <summary>
-    /// Report numbers passed to IDataManager.GetReportData. The reports themselves belong
-    /// to the reporting program, which is not part of this library; no line here names one.
-    /// </summary>
     public enum Reports
     {
     }

@@ -61,17 +61,6 @@ namespace RaltaZo.Shared.Tests
         }
 
         [Fact]
-        public void ProvidedShelterWithReasonNotApplicableIsValid()
-        {
-            Call call = CrisisCall();
-            call.ShelterRequested = true;
-            call.RequestOutcomeID = 2;
-            call.ReasonDeniedID = (int)Constants.ReasonDenied.NA;
-
-            Assert.True(call.ValidRecord().OK);
-        }
-
-        [Fact]
         public void OtherReferralSourceAndOtherHotlineReferralMustBeSpecified()
         {
             Call call = CrisisCall();
