@@ -436,6 +436,12 @@ namespace RaltaZo.Shared
         }
         #endregion Properties
 
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext c)
+        {
+            IsChanged = false;
+        }
+
         public MethodResult ValidRecord(Intake intake)
         {
             StringBuilder sb = new StringBuilder("");

@@ -150,6 +150,11 @@ namespace RaltaZo.Shared {
 			set { deletedDate = value; }
 		}
 
+		[OnDeserialized]
+		private void OnDeserialized(StreamingContext c) {
+			IsChanged = false;
+		}
+
 		public MethodResult ValidRecord() {
 			StringBuilder sb = new StringBuilder();
 			if (question.Trim().Length == 0)

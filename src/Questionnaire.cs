@@ -155,6 +155,11 @@ namespace RaltaZo.Shared {
 			this.controlNumber = controlNumber;
 		}
 
+		[OnDeserialized]
+		private void OnDeserialized(StreamingContext c) {
+			IsChanged = false;
+		}
+
 		public MethodResult ValidRecord(Survey survey, DataRowView intakeData) {
 			StringBuilder sb = new StringBuilder();
 			if (surveyID <= 0)

@@ -130,5 +130,11 @@ namespace RaltaZo.Shared
             get { return modifiedDate; }
             set { modifiedDate = value; }
         }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext c)
+        {
+            IsChanged = false;
+        }
     }
 }

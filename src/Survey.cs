@@ -107,6 +107,12 @@ namespace RaltaZo.Shared
         [DataMember]
         public DateTime? DeletedDate { get { return deletedDate; } set { deletedDate = value; } }
 
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext c)
+        {
+            IsChanged = false;
+        }
+
         public MethodResult ValidRecord()
         {
             StringBuilder sb = new StringBuilder();

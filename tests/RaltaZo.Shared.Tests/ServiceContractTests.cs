@@ -33,11 +33,7 @@ namespace RaltaZo.Shared.Tests
             call.HotlineReferrals.Add(7);
             call.CallServices.Add(new CallService { ProgramID = 1, ServiceID = 2, SessionHours = 0.5 });
 
-            DataContractSerializer serializer = new DataContractSerializer(typeof(Call));
-            MemoryStream stream = new MemoryStream();
-            serializer.WriteObject(stream, call);
-            stream.Position = 0;
-            Call received = (Call)serializer.ReadObject(stream);
+            Call received = RoundTrip(call);
 
             Assert.False(received.IsChanged);
             Assert.Equal("Ann", received.FirstName);
@@ -47,6 +43,34 @@ namespace RaltaZo.Shared.Tests
             Assert.Equal(new[] { 7 }, received.HotlineReferrals);
             Assert.Equal(0.5, received.CallServices.Single().SessionHours);
             Assert.True(received.ValidRecord().OK, received.ValidRecord().Message);
+        }
+
+        [Fact]
+        public void ReceivedIntakesSurveysAndBedAssignmentsAreNotMarkedChanged()
+        {
+            Intake intake = new Intake();
+            intake.ChildIntakes.Add(new ChildIntake(8) { EntryDate = DateTime.Today, TANF = true });
+            intake.Questionnaires.Add(new Questionnaire(2, DateTime.Today));
+            Survey survey = new Survey { SurveyName = "Exit" };
+            survey.SurveyQuestions.Add(new Question { QuestionText = "Do you feel safe?", MaxRating = 5 });
+            RoomBedAssignment assignment = new RoomBedAssignment { ShelterID = 3, RoomID = 4, DateAssigned = DateTime.Today };
+
+            Intake receivedIntake = RoundTrip(intake);
+            Survey receivedSurvey = RoundTrip(survey);
+            Assert.False(receivedIntake.ChildIntakes.Single().IsChanged);
+            Assert.False(receivedIntake.Questionnaires.Single().IsChanged);
+            Assert.False(receivedSurvey.IsChanged);
+            Assert.False(receivedSurvey.SurveyQuestions.Single().IsChanged);
+            Assert.False(RoundTrip(assignment).IsChanged);
+        }
+
+        static T RoundTrip<T>(T record)
+        {
+            DataContractSerializer serializer = new DataContractSerializer(typeof(T));
+            MemoryStream stream = new MemoryStream();
+            serializer.WriteObject(stream, record);
+            stream.Position = 0;
+            return (T)serializer.ReadObject(stream);
         }
     }
 }
