@@ -1493,7 +1493,7 @@ namespace RaltaZo.Shared
             newIntake.ParticipantID = this.participantID;
             newIntake.ShelterID = this.shelterID;
             newIntake.IntakeTypeID = this.intakeTypeID;
-            newIntake.VictimTypeID = this.victimTypeID;
+            newIntake.VictimTypeID = new List<int>(this.victimTypeID);
 
             newIntake.AbuserRelationshipID = this.abuserRelationshipID;
 

@@ -91,7 +91,8 @@ namespace RaltaZo.Shared {
 			foreach (var phase in intake.IntakePhases) {
 				if (phase != this) {
 					if ((beginDate >= phase.BeginDate && beginDate < phase.CompletedDate)
-						|| (completedDate > phase.BeginDate && completedDate <= phase.CompletedDate)) {
+						|| (completedDate > phase.BeginDate && completedDate <= phase.CompletedDate)
+						|| (beginDate < phase.BeginDate && completedDate > phase.CompletedDate)) {
 						messages.Append("Phase period overlaps another phase.");
 					}
 				}

@@ -128,6 +128,11 @@ namespace RaltaZo.Shared.Tests
 
             second.BeginDate = Entry.AddDays(30);
             Assert.True(second.ValidRecord(intake).OK);
+
+            second.BeginDate = Entry;
+            first.BeginDate = Entry.AddDays(5);
+            first.CompletedDate = Entry.AddDays(10);
+            Assert.Equal("Phase period overlaps another phase.", second.ValidRecord(intake).Message);
         }
 
         [Fact]
@@ -244,6 +249,7 @@ namespace RaltaZo.Shared.Tests
             });
             intake.IntakePhases.Add(new IntakePhase { PhaseID = 1, IntakeID = 6, BeginDate = Entry, CompletedDate = Entry.AddDays(30) });
             intake.IntakeTasks.Add(new IntakeTask { TaskID = 2, IntakeID = 6, DueDate = Entry.AddDays(10) });
+            intake.VictimTypeID.Add(1);
 
             Intake copy = intake.DeepCopy();
 
@@ -267,6 +273,8 @@ namespace RaltaZo.Shared.Tests
             Assert.Equal((6, Entry, Entry.AddDays(30)), (phase.IntakeID, phase.BeginDate.Value, phase.CompletedDate.Value));
             Assert.True(phase.ValidRecord(copy).OK, phase.ValidRecord(copy).Message);
             Assert.Equal(6, copy.IntakeTasks.Single().IntakeID);
+            copy.VictimTypeID.Add(2);
+            Assert.Equal(new[] { 1 }, intake.VictimTypeID);
             Assert.False(copy.IsChanged);
         }
     }
