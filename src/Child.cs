@@ -79,7 +79,7 @@ namespace RaltaZo.Shared
             }
 
 
-            if (DOB >= DateTime.Today)
+            if (DOB > DateTime.Today)
             {
                 sb.Append("DOB is invalid (future date)." + Environment.NewLine);
             }

@@ -102,7 +102,7 @@ namespace RaltaZo.Shared
             if (!clientID.HasValue || clientID < 1) { sb.Append("Client information missing/incomplete." + Environment.NewLine); }
             if (clientTypeID != Enums.ClientType.Community)
             {
-                if (!intakeID.HasValue || intakeID < 0) { sb.Append("Intake information missing/incomplete." + Environment.NewLine); }
+                if (!intakeID.HasValue || intakeID < 1) { sb.Append("Intake information missing/incomplete." + Environment.NewLine); }
             }
 
             // check for sessionDate between intakeEntry and intakeExit (=null for unexited people)

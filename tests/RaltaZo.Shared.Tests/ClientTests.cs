@@ -65,7 +65,7 @@ namespace RaltaZo.Shared.Tests
             child.FirstName = "Sam";
             child.LastName = "Doe";
             child.Sex = "M";
-            child.DOB = DateTime.Today;
+            child.DOB = DateTime.Today.AddDays(1);
             Assert.Equal("DOB is invalid (future date)." + Environment.NewLine, child.ValidRecord().Message);
         }
 
