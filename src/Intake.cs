@@ -1667,7 +1667,7 @@ namespace RaltaZo.Shared
 
             if(this.entryDataComplete) {
 
-                if(this.incomeEntry == null && this.intakeTypeID < 3) {
+                if(this.incomeEntry == null && this.intakeTypeID < (int)Enums.IntakeType.Homeless) {
                     sb.Append("Enter participant's income if 'Entry Data Complete.'\n");
                 }
 
@@ -1683,7 +1683,7 @@ namespace RaltaZo.Shared
                     }
                 }
 
-                if(this.intakeTypeID == 1 || this.intakeTypeID == 4) {  //'Crisis', 'Non-resident'
+                if(this.intakeTypeID == (int)Enums.IntakeType.Crisis || this.intakeTypeID == (int)Enums.IntakeType.NonResident) {
                     if(this.victimTypeID.Count == 0) {
                         sb.Append("Must select victim type for Crisis/NonResident intakes." + Environment.NewLine);
                     }
@@ -1695,11 +1695,11 @@ namespace RaltaZo.Shared
                     sb.Append("Exit date required if 'Exit Data Complete'." + Environment.NewLine);
                 }
 
-                if(this.intakeTypeID == 1) {
+                if(this.intakeTypeID == (int)Enums.IntakeType.Crisis) {
                     if(this.exitDestinationID == -1) {
                         sb.Append("Please select exit destination for 'Crisis' exit.\n");
                     }
-                } else if(this.intakeTypeID == 2) {
+                } else if(this.intakeTypeID == (int)Enums.IntakeType.Transitional) {
                     if(this.exitHousingID == -1) {
                         sb.Append("Please select exit housing for 'Transitional' exit.\n");
                     }

@@ -90,7 +90,7 @@ namespace RaltaZo.Shared
 
             if (phaseName.Trim().Length == 0)
                 sError.Append("Phase name is required.\n");
-            if ((intakeTypeID <= 0) || (intakeTypeID >= 5))
+            if ((intakeTypeID <= 0) || (intakeTypeID >= (int)Enums.IntakeType.OtherResident))
                 sError.Append("Intake type associated with this phase is required.\n");
             if (projectedLength < 0)
                 sError.Append("Enter the nominal length, in days, for this phase.");

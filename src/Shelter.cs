@@ -18,8 +18,8 @@ namespace RaltaZo.Shared
         int shelterID;
         int campusID = -1;
         string shelterName = "";
-        int housingTypeID = 1;
-        int shelterTypeID = 1;
+        int housingTypeID = (int)Enums.HousingType.Shelter;
+        int shelterTypeID = (int)Enums.ShelterType.Crisis;
         bool residential;
         bool nonResidential;
         bool hotline;
@@ -242,11 +242,11 @@ namespace RaltaZo.Shared
                 }
             }
 
-            if (housingTypeID != 1 && housingTypeID != 2 && housingTypeID != 3)
+            if (housingTypeID != (int)Enums.HousingType.Shelter && housingTypeID != (int)Enums.HousingType.Motel && housingTypeID != (int)Enums.HousingType.PrivateResidence)
                 sb.Append("Select housing type:  Shelter, Motel, or Private Residence.\n");
             if (campusID <= 0)
                 sb.Append("Enter/select campus where shelter is located.\n");
-            if (shelterTypeID == 1 && residential == false && nonResidential == false)
+            if (shelterTypeID == (int)Enums.ShelterType.Crisis && residential == false && nonResidential == false)
                 sb.Append("Crisis shelter must be residential and/or non-residential.\n");
 
             return new MethodResult(sb.Length == 0, sb.ToString());

@@ -67,7 +67,7 @@ namespace RaltaZo.Shared
         {
             StringBuilder sb = new StringBuilder("");
             if (taskName.Trim().Length==0) sb.Append("Task name is required.\n");
-            if (intakeTypeID <=0 || intakeTypeID>=5) sb.Append("Intake type associated with this task is required.\n");
+            if (intakeTypeID <=0 || intakeTypeID >= (int)Enums.IntakeType.OtherResident) sb.Append("Intake type associated with this task is required.\n");
             if (daysToComplete < 0) sb.Append("Enter the nominal length, in days, for this task.");
             return new MethodResult(sb.Length == 0, sb.ToString());
         }
