@@ -1470,9 +1470,9 @@ namespace RaltaZo.Shared
         /// <summary>
         /// Parameterized constructor
         /// </summary>
-        public Bed(int shleterID, DateTime? serviceStart, DateTime? serviceEnd)
+        public Bed(int shelterID, DateTime? serviceStart, DateTime? serviceEnd)
         {
-            this.shelterID  = shleterID;
+            this.shelterID  = shelterID;
             this.serviceEnd = serviceEnd;
             this.serviceStart = serviceStart;
         }

@@ -128,7 +128,7 @@ namespace RaltaZo.Shared
 
         /// <summary>
         /// Used for add and edit.
-        /// For edit, loop skips record being edited (this.campusID &vert; shelterItem.CampusID).
+        /// For edit, loop skips record being edited (this.campusID &vert; campusItem.CampusID).
         /// </summary>
         public MethodResult ValidRecord(List<Campus> campuses)
         {
@@ -139,9 +139,9 @@ namespace RaltaZo.Shared
             }
             else
             {
-                foreach (Campus shelterItem in campuses)
+                foreach (Campus campusItem in campuses)
                 {
-                    if (shelterItem.CampusName == this.campusName && shelterItem.CampusID != this.campusID)
+                    if (campusItem.CampusName == this.campusName && campusItem.CampusID != this.campusID)
                     {
                         sb.Append("'" + this.campusName + "' name is used for another campus.\n");
                     }

@@ -253,7 +253,7 @@ namespace RaltaZo.Shared
         public string ToStringDOB()
         {
             //add DOB if exisits
-			string dobLabel = !dob.HasValue ? " (Unknown)" : (" (" + dob.GetValueOrDefault().ToShortDateString()) + ")";
+			string dobLabel = !dob.HasValue ? " (Unknown)" : " (" + dob.Value.ToShortDateString() + ")";
             return ToString() + dobLabel;
         }
 

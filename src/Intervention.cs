@@ -19,7 +19,7 @@ namespace RaltaZo.Shared
         private int intakeID;
         private DateTime? entryDate;
 
-        private ServiceSession session = new Shared.ServiceSession();
+        private ServiceSession session = new ServiceSession();
 
         private bool policeReport;
         private bool previousReport;
